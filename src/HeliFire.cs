@@ -32,8 +32,7 @@ public class HeliFire :MonoBehaviour{
 
             clone = Instantiate(helibullet,gun.transform.position,gun.transform.rotation) as Rigidbody;
             clone.AddForce(transform.forward*25000);
-            // Destroying the Rigidbody removes only that component; the bullet object stays.
-            Destroy(clone,0.4f);
+            Destroy(clone.gameObject,0.4f);
             nextfire = Time.time + firerate;
             flash.SetActive(true);
 
