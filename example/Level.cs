@@ -18,9 +18,9 @@ public class Level
         return go.AddComponent<T>();
     }
 
-    public Level(int sceneIndex = 3)
+    public Level()
     {
-        Application.LoadLevel(sceneIndex);
+        Application.LoadLevel(3);
         player = Add<PlayerHeathScript>("Player", "Player");
         player.gameObject.AddComponent<FPSInputController>();
         player.gameObject.AddComponent<CharacterMotor>();
