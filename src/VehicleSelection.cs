@@ -101,8 +101,7 @@ public class VehicleSelection : MonoBehaviour {
         unlockFunction();
     }
     /// <summary>
-    /// Stat text is set only for indices 0 to 2. Any other index keeps whatever text was shown
-    /// before.
+    /// Stat text is set for indices 0 to 3. Any other index keeps whatever text was shown before.
     /// </summary>
     public void UiManager(int n)
     {
@@ -135,6 +134,15 @@ public class VehicleSelection : MonoBehaviour {
                     suspension.text = "Good";
                     topSpeed.text = "Best";
                     price.text = bus3Price.ToString();
+                }
+                break;
+            case 3:
+                {
+                    //We have selected the fourth vehicle on the list
+                    handling.text = "Best";
+                    suspension.text = "Best";
+                    topSpeed.text = "Best";
+                    price.text = bus4Price.ToString();
                 }
                 break;
             default:

@@ -29,9 +29,10 @@ public class Tankblast : MonoBehaviour {
         {
             GameObject.FindGameObjectWithTag("helifire").GetComponent<HeliFire>().enabled = false;
         }
-        // A second call adds another Rigidbody, which Unity refuses, so AddForce would be called
-        // on null.
-        gameObject.AddComponent<Rigidbody>().AddForce(0, -3000, 0);
+        // A second call reuses the Rigidbody of the first, as Unity refuses to add another.
+        Rigidbody body = GetComponent<Rigidbody>();
+        if (body == null) body = gameObject.AddComponent<Rigidbody>();
+        body.AddForce(0, -3000, 0);
         if (!audioSource.isPlaying)
         {
             audioSource.PlayOneShot(clip);
@@ -47,7 +48,9 @@ public class Tankblast : MonoBehaviour {
         {
             GameObject.FindGameObjectWithTag("helifire1").GetComponent<HeliFire>().enabled = false;
         }
-        gameObject.AddComponent<Rigidbody>().AddForce(0, -3000, 0);
+        Rigidbody body = GetComponent<Rigidbody>();
+        if (body == null) body = gameObject.AddComponent<Rigidbody>();
+        body.AddForce(0, -3000, 0);
         if (!audioSource.isPlaying)
         {
             audioSource.PlayOneShot(clip);

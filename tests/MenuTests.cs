@@ -165,6 +165,8 @@ public class MenuTests : EngineTest
         Host.Frame();
         Assert.Equal((3, 3), (Shown(shop), PlayerPrefs.GetInt("SelectedTruck")));
         Assert.True(shop.lockedBuses[0].activeSelf);
+        Host.Frame();
+        Assert.Equal("2000", shop.price.text);
     }
 
     [Fact]
