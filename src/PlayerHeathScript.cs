@@ -21,12 +21,12 @@ public class PlayerHeathScript : MonoBehaviour {
             Debug.Log("GameOver");
         }
 	}
-    public void PlayerHealth(int _health)
+    public void PlayerHealth(int damage)
     {
         // While the lock is set, any damage amount is dropped, not queued.
         if (!isFiring)
         {
-            health -= _health;
+            health -= damage;
             Debug.Log("health - " + health);
             isFiring = true;
             StartCoroutine(EnemyFiring(1f));

@@ -20,13 +20,13 @@ public class ZombieAttack : MonoBehaviour {
        
       
 	}
-    public void CitizenHealth(int _health)
+    public void CitizenHealth(int damage)
     {
         if (isAttacking)
         {
             // The slider must sit on this same object; each accepted hit also clears isAttacking
             // after 0.1 seconds.
-            gameObject.GetComponent<UnityEngine.UI.Slider>().value -= _health;
+            gameObject.GetComponent<UnityEngine.UI.Slider>().value -= damage;
             StartCoroutine(NotAttacking(0.1f));
         }
     }
