@@ -42,12 +42,12 @@ public class Exc_LevelSelection : MonoBehaviour
     }
 
     /// <summary>
-    /// a is a build index passed by the button.
+    /// index is a build index passed by the button.
     /// </summary>
-    public void OpenLevel(int a)
+    public void OpenLevel(int index)
     {
         loading.SetActive(true);
-        Application.LoadLevel(a);
+        Application.LoadLevel(index);
     }
 
     public void ButtonBack()

@@ -205,12 +205,12 @@ public class UIScript : MonoBehaviour
     /// <summary>
     /// Toggles every hideAll object together, for both hiding and showing the HUD.
     /// </summary>
-    void DeactiveActiveAll(bool a)
+    void DeactiveActiveAll(bool active)
     {
 
         foreach (GameObject gameObj in hideAll)
         {
-            gameObj.SetActive(a);
+            gameObj.SetActive(active);
         }
    }
 
