@@ -54,7 +54,6 @@ public class FollowPlayer : MonoBehaviour
                 zombie.SetBool("walk", true);
 
             }
-            Vector3 forward = myself.TransformDirection(Vector3.forward);           
 
             Vector3 dir = target.transform.position - myself.position;
             // Normalising first keeps the pace at speed units per second whatever the distance,

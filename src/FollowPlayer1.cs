@@ -37,7 +37,6 @@ public class FollowPlayer1 : MonoBehaviour
                 transform.LookAt(target);
                 // spc must be assigned in the inspector; it is disabled once the chase starts.
                 spc.enabled = false;
-                Vector3 forward = myself.TransformDirection(Vector3.forward);
 
                 Vector3 dir = target.transform.position - myself.position;
                 dir = dir.normalized * speed;
