@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Turns toward target and fires at the gun on a fixed cooldown of firerate seconds.
+/// </summary>
 public class HeliFire :MonoBehaviour{
 
-    /// <summary>
-    /// Turns toward target and fires at the gun on a fixed cooldown of firerate seconds.
-    /// </summary>
     public Rigidbody helibullet;
     public Transform gun;
     public float firerate;
